@@ -70,7 +70,7 @@ namespace AdskOAuth
 
     public class AdskSSOAuth : IAdskSSOAuth
     {
-        public const string AccountsVariable = "ADSKOAUTH_ACCOUNTS";
+        private const string AccountsVariable = "ADSKOAUTH_ACCOUNTS";
 
         private readonly string _consumerKey;
         private readonly string _consumerSecret;
