@@ -83,9 +83,8 @@ namespace SubscriptionService.Tests
                     form.Find<CheckBox>("checkBox_RemeberMe").Checked = true;
                     form.SignIn("alice", "alice-pw");
                 }));
-            for (int i = 0; i < 2; i++)
+            foreach (string expected in new[] { "alice", string.Empty })
             {
-                string expected = i == 0 ? "alice" : string.Empty;
                 Assert.False(DialogDriver.Run(() => Factory.GetRevitAuth().ShowAuthorizeUI(1033),
                     form =>
                     {
