@@ -28,8 +28,10 @@ namespace Globalization {
         /// call to reload the resource assembly for the new locale.
         /// </summary>
         public static void LocalizeResourceManager(int localeId) {
-            s_m_ResourceMgr = null;
-            s_m_localeId = localeId;
+            lock (typeof(ResourceMgr)) {
+                s_m_ResourceMgr = null;
+                s_m_localeId = localeId;
+            }
         }
 
         /// <summary>
@@ -195,13 +197,14 @@ namespace Globalization {
                     cultureInfoName + System.IO.Path.DirectorySeparatorChar + nameExecutingAssembly +
                     ".resources.dll";
 
-                // Falls back to the parent culture's folder. The resource name still carries the
-                // specific culture name, so the manifest lookup in Initialize must match that
-                // name.
+                // Falls back to the parent culture's folder. The resource name then carries the
+                // parent culture name, as the parent satellite's manifest name does.
                 if (!System.IO.File.Exists(resAssemblyFullName)) {
                     resAssemblyFullName = begOfReference + System.IO.Path.DirectorySeparatorChar +
                        parentCultureInfoName + System.IO.Path.DirectorySeparatorChar +
                        nameExecutingAssembly + ".resources.dll";
+                    resourceFullName = nameExecutingAssembly + ".Properties." + "Resources"
+                        + "." + parentCultureInfoName + ".resources";
                 }
 
                 // If neither satellite exists, the neutral resources inside the main assembly are
@@ -398,9 +401,10 @@ namespace Globalization {
                 return m_typeName_ResourceSet_Dict[resourceName];
             } else {
                 foreach (string resName in resNameArr) {
-                    // The first manifest name ending with the type's resource name wins. For
-                    // example, "Form1.resources" also matches "MyForm1.resources".
-                    if (resName.EndsWith(resourceName)) {
+                    // The first manifest name that is the type's resource name, or ends with it
+                    // after a '.', wins. For example, "Form1.resources" matches
+                    // "MyLib.Form1.resources" but not "MyForm1.resources".
+                    if (resName == resourceName || resName.EndsWith("." + resourceName)) {
                         st = m_ResAssembly.GetManifestResourceStream(resName);
                         break;
                     }
@@ -419,6 +423,8 @@ namespace Globalization {
                         foreach (System.Collections.DictionaryEntry dictEnum in projectResourceSet) {
                             resList[(string)(dictEnum.Key)] = dictEnum.Value;
                         }
+                        // The entries are copied, so the set and its manifest stream are released.
+                        projectResourceSet.Close();
                     }
                     m_typeName_ResourceSet_Dict[resourceName] = resList;
                     return resList;
