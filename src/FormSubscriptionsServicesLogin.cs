@@ -58,9 +58,16 @@ namespace SubscriptionService
             this.label_ErrorInfo.Text = localizedErrorString;
             this.pictureBox_WarningMsg.Visible = true;
             // Scales the system warning icon down to 16x16 to fit the small picture box beside the
-            // error text.
-            this.pictureBox_WarningMsg.Image = SystemIcons.Warning.ToBitmap()
-                .GetThumbnailImage(16, 16, null, IntPtr.Zero);
+            // error text. The full-size bitmap and the image shown before are released.
+            Image previousImage = this.pictureBox_WarningMsg.Image;
+            using (Bitmap warningBitmap = SystemIcons.Warning.ToBitmap())
+            {
+                this.pictureBox_WarningMsg.Image = warningBitmap.GetThumbnailImage(16, 16, null, IntPtr.Zero);
+            }
+            if (null != previousImage)
+            {
+                previousImage.Dispose();
+            }
             this.label_ErrorInfo.Visible = true;
         }
 
