@@ -11,7 +11,7 @@ namespace Globalization {
     /// and the instance is created lazily on first use.
     /// </summary>
     public class ResourceMgr {
-        private static readonly int defaultLocaleId = (int)1033;
+        private static readonly int defaultLocaleId = 1033;
 
         private static int s_m_localeId = defaultLocaleId;
 
@@ -119,8 +119,6 @@ namespace Globalization {
                 throw new System.Exception("Load resource assembly failed");
             }
 
-            SortedList<string, Object> resList = new SortedList<string, Object>(StringComparer.OrdinalIgnoreCase);
-
             // The resource name must match the manifest name exactly, for example
             // "MyLib.Properties.Resources.fr-FR.resources".
             Stream st = m_ResAssembly.GetManifestResourceStream(resourceFullName);
@@ -161,7 +159,7 @@ namespace Globalization {
         /// tries &lt;dir&gt;\fr-FR\MyLib.resources.dll, then &lt;dir&gt;\fr\MyLib.resources.dll,
         /// then the neutral resources embedded in MyLib.dll.
         /// </summary>
-        private ResourceMgr(int cultrueInfoId) {
+        private ResourceMgr(int cultureInfoId) {
             string cultureInfoName = string.Empty;
             string parentCultureInfoName = string.Empty;
 
@@ -169,7 +167,7 @@ namespace Globalization {
             // the main assembly.
             try {
                 System.Globalization.CultureInfo cultureInfo =
-                    new System.Globalization.CultureInfo(cultrueInfoId);
+                    new System.Globalization.CultureInfo(cultureInfoId);
                 if (null != cultureInfo) {
                     cultureInfoName = cultureInfo.Name;
                     parentCultureInfoName = cultureInfo.Parent.Name;
