@@ -88,16 +88,15 @@ namespace SubscriptionService
             credentials.Name = _form.UserName;
             credentials.Password = _form.Password;
             credentials.IsPersistent = _form.IsPersistent;
-            AdskOAuth.IUserCredentials iCredentials = credentials;
 
             AdskOAuth.Error error;
             if (null == _requiredEntitlementSubstring)
             {
-                error = _auth.AuthorizeWithUserCredentials(iCredentials);
+                error = _auth.AuthorizeWithUserCredentials(credentials);
             }
             else
             {
-                error = _auth.AuthorizeWithUserCredentials(iCredentials, _requiredEntitlementSubstring);
+                error = _auth.AuthorizeWithUserCredentials(credentials, _requiredEntitlementSubstring);
             }
 			// Only vNoError counts as success. Every other code keeps the dialog open.
 			Result = _userIsAcceptable(error.Code);
